@@ -3,18 +3,15 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.GamerServices;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
-using Android.Graphics;
 using Android.Views;
 using Microsoft.Xna.Framework.Input.Touch;
 using Android.Gms.Ads;
 using Android;
 using Android.Support.V4.Content;
-using Android.Support.V4.App;
 using Manifest = Android.Manifest;
 
 namespace huntgame

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Media;
 using Com.Appodeal.Ads;
 using Android.Content;
 using System.Threading;
-using Android.Hardware;
 using Android.Util;
 using Android.Content.Res;
 using Java.Util;

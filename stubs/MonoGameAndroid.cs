@@ -1,0 +1,96 @@
+// Stand-in for MonoGame's Android platform layer: AndroidGameActivity, the static Game.Activity,
+// and the device's touch screen and Back key. On the desktop the mouse is the touch screen (left
+// button down, held, up give a touch Pressed, Moved, Released at the pointer) and Esc is the Back
+// key, pressed through an SDL virtual game controller, since MonoGame's GamePad reads only those.
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace Microsoft.Xna.Framework
+{
+    public class AndroidGameActivity : Android.App.Activity
+    {
+    }
+
+    // MonoGame's Android Game has a static Activity: the activity hosting the game.
+    public static class GameActivity
+    {
+        static AndroidGameActivity activity;
+
+        extension(Game)
+        {
+            public static AndroidGameActivity Activity
+            {
+                get => activity;
+                set => activity = value;
+            }
+        }
+    }
+
+    internal class AndroidInput : GameComponent
+    {
+        const string Sdl = "libSDL2-2.0.so.0";
+        const int BackButton = 4;
+
+        [DllImport(Sdl)] static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
+        [DllImport(Sdl)] static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+        [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+
+        static readonly MethodInfo addEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.Static | BindingFlags.NonPublic,
+            new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
+        static IntPtr joystick;
+        bool touching;
+        bool escapeDown;
+        bool backPressed;
+
+        AndroidInput(Game game) : base(game)
+        {
+        }
+
+        // Starts feeding the running game (Game.Instance) from the mouse and keyboard.
+        internal static void Attach()
+        {
+            var game = (Game)typeof(Game).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            game.Components.Add(new AndroidInput(game));
+            OpenBackKey();
+        }
+
+        // The virtual controller is seen connected by the game from the next frame on.
+        static void OpenBackKey()
+        {
+            if (joystick == IntPtr.Zero)
+                joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+        }
+
+        internal static void Touch(TouchLocationState state, Vector2 position)
+        {
+            addEvent.Invoke(null, new object[] { 1, state, position });
+        }
+
+        internal static void Back(bool pressed)
+        {
+            OpenBackKey();
+            SDL_JoystickSetVirtualButton(joystick, BackButton, (byte)(pressed ? 1 : 0));
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            var mouse = Mouse.GetState();
+            bool down = mouse.LeftButton == ButtonState.Pressed;
+            if (down || touching)
+                Touch(!down ? TouchLocationState.Released : touching ? TouchLocationState.Moved : TouchLocationState.Pressed, new Vector2(mouse.X, mouse.Y));
+            touching = down;
+
+            // Android sends the game one Back press per key press: the button is down for one frame.
+            bool escape = Keyboard.GetState().IsKeyDown(Keys.Escape);
+            if (backPressed || (escape && !escapeDown))
+            {
+                backPressed = !backPressed;
+                Back(backPressed);
+            }
+            escapeDown = escape;
+        }
+    }
+}
