@@ -37,6 +37,7 @@ namespace Microsoft.Xna.Framework
         [DllImport(Sdl)] static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
         [DllImport(Sdl)] static extern IntPtr SDL_JoystickOpen(int deviceIndex);
         [DllImport(Sdl)] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+        [DllImport(Sdl)] static extern void SDL_JoystickUpdate();
 
         static readonly MethodInfo addEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.Static | BindingFlags.NonPublic,
             new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
@@ -73,6 +74,8 @@ namespace Microsoft.Xna.Framework
         {
             OpenBackKey();
             SDL_JoystickSetVirtualButton(joystick, BackButton, (byte)(pressed ? 1 : 0));
+            // Applied at once: MonoGame may run several updates between two polls of SDL's events.
+            SDL_JoystickUpdate();
         }
 
         public override void Update(GameTime gameTime)
@@ -83,7 +86,7 @@ namespace Microsoft.Xna.Framework
                 Touch(!down ? TouchLocationState.Released : touching ? TouchLocationState.Moved : TouchLocationState.Pressed, new Vector2(mouse.X, mouse.Y));
             touching = down;
 
-            // Android sends the game one Back press per key press: the button is down for one frame.
+            // Android sends the game one Back press per key press: the button is down for one update.
             bool escape = Keyboard.GetState().IsKeyDown(Keys.Escape);
             if (backPressed || (escape && !escapeDown))
             {
