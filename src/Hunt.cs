@@ -31,9 +31,9 @@ namespace huntgame
                     IsLose = true;
                 if((Count == 0) && (Score < 0))
                     IsLose = true;
-                // Reached after the Score<0 check, so both flags can end up set when Count hits 0
-                // with a negative score.
-                if(Count == 0)
+                // Reached only when the Score<0 check fails, so a negative score at the end loses
+                // and any other wins.
+                else if(Count == 0)
                     IsWin = true;
             }
             else

@@ -461,7 +461,7 @@ namespace huntgame
                                     // divisor is zero, float division gives infinity and Atan
                                     // returns ±π/2. The clamp that follows then limits the result,
                                     // so no exception is possible here.
-                                    Player.Angle = (float)Math.Atan((HuntGame.AbsoluteX(490) - location.Position.Y) / ((HuntGame.AbsoluteY(886) - location.Position.X)));
+                                    Player.Angle = (float)Math.Atan((HuntGame.AbsoluteY(490) - location.Position.Y) / ((HuntGame.AbsoluteX(886) - location.Position.X)));
                                 }
                             }
 
@@ -948,7 +948,7 @@ namespace huntgame
                 // The score is added to the high-score list for the current mode. It counts as a
                 // new record when it equals the first entry, which is read here as the best score.
                 ClassScoreManager.ScoreClassic.AddScore(Hunt.Score);
-                if (Hunt.Score == ClassScoreManager.ScoreClassic.ScoreList[0])
+                if (Hunt.Score == ClassScoreManager.ScoreClassic.GetLastScore())
                 {
                     SpriteBatch.DrawString(Font, strNewRecord, new Vector2(AbsoluteX(350), AbsoluteY(330)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), Dx * 0.27f, SpriteEffects.None, 0.0f);
                 }
@@ -956,7 +956,7 @@ namespace huntgame
             else
             {
                 ClassScoreManager.ScoreTime.AddScore(Hunt.Score);
-                if (Hunt.Score == ClassScoreManager.ScoreTime.ScoreList[0])
+                if (Hunt.Score == ClassScoreManager.ScoreTime.GetLastScore())
                 {
                     SpriteBatch.DrawString(Font, strNewRecord, new Vector2(AbsoluteX(350), AbsoluteY(330)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), Dx * 0.27f, SpriteEffects.None, 0.0f);
                 }
@@ -1437,7 +1437,7 @@ namespace huntgame
             /// </summary>
             public void Update(int xLeft, int yUp)
             {
-                XRight = XLeft + TextureButton.Width;
+                XRight = xLeft + TextureButton.Width;
                 XLeft = xLeft;
                 YUp = yUp;
                 YDown = yUp + TextureButton.Height;
