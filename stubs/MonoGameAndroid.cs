@@ -42,6 +42,7 @@ namespace Microsoft.Xna.Framework
         static readonly MethodInfo addEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.Static | BindingFlags.NonPublic,
             new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) });
         static IntPtr joystick;
+        static Game backKeyGame;
         bool touching;
         bool escapeDown;
         bool backPressed;
@@ -53,16 +54,22 @@ namespace Microsoft.Xna.Framework
         // Starts feeding the running game (Game.Instance) from the mouse and keyboard.
         internal static void Attach()
         {
-            var game = (Game)typeof(Game).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var game = RunningGame;
             game.Components.Add(new AndroidInput(game));
             OpenBackKey();
         }
 
-        // The virtual controller is seen connected by the game from the next frame on.
+        static Game RunningGame => (Game)typeof(Game).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+        // The virtual controller belongs to the SDL session of the game that opened it; the game
+        // sees it connected from the next frame on.
         static void OpenBackKey()
         {
-            if (joystick == IntPtr.Zero)
+            if (backKeyGame != RunningGame)
+            {
+                backKeyGame = RunningGame;
                 joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+            }
         }
 
         internal static void Touch(TouchLocationState state, Vector2 position)

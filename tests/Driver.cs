@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using Android.Content;
 using Android.Gms.Ads;
+using Android.Views;
 using huntgame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -10,24 +13,45 @@ using Xunit;
 
 namespace HuntGame.Tests
 {
+    // Records the intents the game starts (a browser or the store on a phone).
+    class TestActivity : Activity1
+    {
+        public readonly List<string> Started = new List<string>();
+
+        public override void StartActivity(Intent intent)
+        {
+            Started.Add(intent.Data.ToString());
+        }
+    }
+
     // Joins Activity1 and HuntGame as Activity1.OnCreate does, runs frames one at a time as the
-    // desktop loop does, and feeds touches and Back through the Android layer's stand-in.
+    // desktop loop does (SDL's events, then a tick), and feeds touches and Back through the
+    // Android layer's stand-in. The game passes its splash and shows the main menu.
     sealed class Driver : IDisposable
     {
-        public readonly Activity1 Activity = new Activity1();
+        public readonly TestActivity Activity = new TestActivity();
         public readonly huntgame.HuntGame Game;
+        readonly object platform;
+
+        // Each game's SDL session loads and unloads EGL; Mesa's EGL crashes now and then when
+        // loaded again in the same process, so the tests keep it loaded.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void KeepEglLoaded()
+        {
+            System.Runtime.InteropServices.NativeLibrary.Load("libEGL.so.1");
+        }
 
         public Driver()
         {
             Microsoft.Xna.Framework.Game.Activity = Activity;
-            Activity1._adView = new AdView(Activity);
+            Activity1._adView = new AdView(Activity) { Visibility = ViewStates.Gone };
             Game = new huntgame.HuntGame { IsFixedTimeStep = false };
+            platform = Get<object>("Platform");
             Frames(3);
         }
 
         public void Frames(int count)
         {
-            var platform = typeof(Game).GetField("Platform", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Game);
             var pump = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.Instance | BindingFlags.NonPublic);
             for (int i = 0; i < count; i++)
             {
@@ -54,22 +78,38 @@ namespace HuntGame.Tests
             Frames(1);
         }
 
+        static FieldInfo Field(ref object of, string name)
+        {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            for (var type = of.GetType(); ; type = type.BaseType)
+            {
+                var field = type.GetField(name, all);
+                if (field != null)
+                {
+                    if (field.IsStatic)
+                        of = null;
+                    return field;
+                }
+            }
+        }
+
         public T Get<T>(string name, object of = null)
         {
             of ??= Game;
-            var type = of.GetType();
-            var field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            return (T)field.GetValue(field.IsStatic ? null : of);
+            return (T)Field(ref of, name).GetValue(of);
         }
 
         public void Set(string name, object value, object of = null)
         {
             of ??= Game;
-            var field = of.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            field.SetValue(field.IsStatic ? null : of, value);
+            Field(ref of, name).SetValue(of, value);
         }
 
         public Hunt Hunt => Get<Hunt>("Hunt");
+
+        public Weapon Player => Get<Weapon>("Player");
+
+        public bool Exited => Get<bool>("_shouldExit") || Get<int>("_isExiting", platform) > 0;
 
         public void Dispose()
         {
