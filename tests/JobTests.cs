@@ -229,15 +229,22 @@ namespace HuntGame.Tests
             d.Tap(440, 257);
             d.Tap(400, 270);
             d.Hunt.Count = 0;
-            d.Hunt.Score = 5;
             d.Frames(2);
             Assert.True(d.Hunt.IsWin);
             d.Tap(265, 320);
             Assert.False(d.Hunt.IsWin);
             Assert.Equal(120, d.Hunt.Count);
             Assert.True(d.Get<bool>("IsClassic"));
+
+            d.Hunt.Count = 0;
+            d.Hunt.Score = 5;
+            d.Frames(2);
+            d.Tap(680, 320);
+            Assert.True(d.Game.NewGameEnabled);
             Assert.Equal(new[] { 5 }, new ClassScoreManager().ReadScores().ScoreClassic.ScoreList);
 
+            d.Tap(440, 257);
+            d.Tap(400, 270);
             d.Hunt.Count = 0;
             d.Hunt.Score = -1;
             d.Frames(2);
