@@ -52,7 +52,7 @@ namespace Android.Gms.Ads
             get => visibility;
             set
             {
-                if (value == ViewStates.Visible && visibility != ViewStates.Visible && Request != null)
+                if (value == ViewStates.Visible && visibility != ViewStates.Visible && Request != null && !IsDestroyed)
                     Console.WriteLine("AdView: banner " + AdUnitId + " shown");
                 visibility = value;
             }
