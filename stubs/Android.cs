@@ -278,6 +278,8 @@ namespace Android.Widget
 
     public class FrameLayout : ViewGroup
     {
+        public Microsoft.Xna.Framework.GameWindow GameView { get; private set; }
+
         public FrameLayout(Context context) : base(context)
         {
         }
@@ -286,6 +288,7 @@ namespace Android.Widget
         // where MonoGame's Android layer starts feeding the game its touches and Back key.
         public void AddView(Microsoft.Xna.Framework.GameWindow gameView)
         {
+            GameView = gameView;
             Microsoft.Xna.Framework.AndroidInput.Attach();
         }
     }

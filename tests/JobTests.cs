@@ -19,7 +19,7 @@ namespace HuntGame.Tests
         const string Store = "https://play.google.com/store/apps/details?id=com.cyledex.duckhuntgame.gold";
 
         // Lets OnCreate run the game loop and ends it once the main menu is up.
-        class StartActivity : Activity1
+        class LaunchedActivity : Activity1
         {
             public bool MenuShown;
             public ViewStates BannerAtStart;
@@ -34,10 +34,10 @@ namespace HuntGame.Tests
 
             class Watch : GameComponent
             {
-                readonly StartActivity activity;
+                readonly LaunchedActivity activity;
                 int frames;
 
-                public Watch(Game game, StartActivity activity) : base(game)
+                public Watch(Game game, LaunchedActivity activity) : base(game)
                 {
                     this.activity = activity;
                 }
@@ -57,7 +57,7 @@ namespace HuntGame.Tests
         [Fact]
         public void StartRunsTheGameToTheMainMenuThenPausesAndDestroys()
         {
-            var activity = new StartActivity();
+            var activity = new LaunchedActivity();
             activity.PerformCreate(new Bundle());
             Assert.True(activity.MenuShown);
             Assert.Same(activity, Game.Activity);
