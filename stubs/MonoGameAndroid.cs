@@ -65,9 +65,10 @@ namespace Microsoft.Xna.Framework
         // sees it connected from the next frame on.
         static void OpenBackKey()
         {
-            if (backKeyGame != RunningGame)
+            var game = RunningGame;
+            if (backKeyGame != game)
             {
-                backKeyGame = RunningGame;
+                backKeyGame = game;
                 joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
             }
         }
