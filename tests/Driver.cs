@@ -32,6 +32,7 @@ namespace HuntGame.Tests
         public readonly TestActivity Activity = new TestActivity();
         public readonly huntgame.HuntGame Game;
         readonly object platform;
+        readonly MethodInfo pump;
 
         // Each game's SDL session loads and unloads EGL; Mesa's EGL crashes now and then when
         // loaded again in the same process, so the tests keep it loaded.
@@ -47,17 +48,25 @@ namespace HuntGame.Tests
             Activity1._adView = new AdView(Activity) { Visibility = ViewStates.Gone };
             Game = new huntgame.HuntGame { IsFixedTimeStep = false };
             platform = Get<object>("Platform");
+            pump = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.Instance | BindingFlags.NonPublic);
             Frames(3);
         }
 
         public void Frames(int count)
         {
-            var pump = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.Instance | BindingFlags.NonPublic);
             for (int i = 0; i < count; i++)
             {
                 pump.Invoke(platform, null);
                 Game.RunOneFrame();
             }
+        }
+
+        // Points the records file (under EXTERNAL_STORAGE) at a new empty folder.
+        public static string UseNewStorage()
+        {
+            var storage = System.IO.Directory.CreateTempSubdirectory().FullName;
+            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", storage);
+            return storage;
         }
 
         // A tap at a point of the 960x540 design grid.

@@ -223,8 +223,7 @@ namespace HuntGame.Tests
         [Fact]
         public void WinAndLoseScreensReturnOrClose()
         {
-            var storage = Directory.CreateTempSubdirectory().FullName;
-            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", storage);
+            Driver.UseNewStorage();
             using var d = new Driver();
             d.Tap(440, 257);
             d.Tap(400, 270);
@@ -258,8 +257,7 @@ namespace HuntGame.Tests
         [Fact]
         public void RecordsAreReadAtStartAndShown()
         {
-            var storage = Directory.CreateTempSubdirectory().FullName;
-            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", storage);
+            Driver.UseNewStorage();
             var saved = new ClassScoreManager();
             saved.ScoreTime.AddScore(9);
             saved.WriteScores();

@@ -187,8 +187,7 @@ namespace HuntGame.Tests
         [Fact]
         public void ScoresAreWrittenAndReadBackAndABadFileChangesNothing()
         {
-            var storage = Directory.CreateTempSubdirectory().FullName;
-            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", storage);
+            var storage = Driver.UseNewStorage();
             var kept = new ClassScoreManager();
             kept.ScoreClassic.AddScore(3);
             Assert.Same(kept, kept.ReadScores());
