@@ -46,10 +46,39 @@ namespace Android.App
             IsDestroyed = true;
         }
 
-        // Called by the host as Android's activity thread would.
-        internal void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
-        internal void PerformPause() => OnPause();
-        internal void PerformDestroy() => OnDestroy();
+        bool paused;
+
+        // Called by the host as Android's activity thread would, printing each step. An activity
+        // already paused is not paused again.
+        internal void PerformCreate(Bundle savedInstanceState)
+        {
+            Step("create");
+            OnCreate(savedInstanceState);
+        }
+
+        internal void PerformResume()
+        {
+            paused = false;
+            Step("resume");
+            OnResume();
+        }
+
+        internal void PerformPause()
+        {
+            if (paused)
+                return;
+            paused = true;
+            Step("pause");
+            OnPause();
+        }
+
+        internal void PerformDestroy()
+        {
+            Step("destroy");
+            OnDestroy();
+        }
+
+        void Step(string name) => Console.WriteLine(GetType().Name + ": " + name);
 
         public virtual void SetContentView(View view)
         {

@@ -1,7 +1,8 @@
 // Stand-in for the Android system that launches the app: finds the activity marked
 // [Activity(MainLauncher = true)], creates it and drives its lifecycle. On Android OnCreate
-// returns and the game runs on; on the desktop Game.Run blocks, so OnPause and OnDestroy follow
-// when the game has exited, as when an activity finishes.
+// returns and the game runs on; on the desktop Game.Run blocks, so OnPause (unless already paused)
+// and OnDestroy follow when the game has exited, as when an activity finishes. Meanwhile the game
+// window's focus resumes and pauses the activity (see AndroidInput.Attach).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -17,11 +18,8 @@ namespace Android
             var launcher = Assembly.GetExecutingAssembly().GetTypes()
                 .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             var activity = (Activity)Activator.CreateInstance(launcher);
-            Console.WriteLine(launcher.Name + ": create");
             activity.PerformCreate(new Bundle());
-            Console.WriteLine(launcher.Name + ": pause");
             activity.PerformPause();
-            Console.WriteLine(launcher.Name + ": destroy");
             activity.PerformDestroy();
         }
     }

@@ -2,6 +2,7 @@
 // and the device's touch screen and Back key. On the desktop the mouse is the touch screen (left
 // button down, held, up give a touch Pressed, Moved, Released at the pointer) and Esc is the Back
 // key, pressed through an SDL virtual game controller, since MonoGame's GamePad reads only those.
+// The game window's focus resumes and pauses the activity.
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -51,11 +52,15 @@ namespace Microsoft.Xna.Framework
         {
         }
 
-        // Starts feeding the running game (Game.Instance) from the mouse and keyboard.
+        // Starts feeding the running game (Game.Instance) from the mouse and keyboard; the game
+        // window gaining and losing focus resumes and pauses the activity, as coming to and
+        // leaving the front does on a phone.
         internal static void Attach()
         {
             var game = RunningGame;
             game.Components.Add(new AndroidInput(game));
+            game.Activated += (sender, e) => Game.Activity.PerformResume();
+            game.Deactivated += (sender, e) => Game.Activity.PerformPause();
             OpenBackKey();
         }
 

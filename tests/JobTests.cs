@@ -23,7 +23,15 @@ namespace HuntGame.Tests
         {
             public bool MenuShown;
             public ViewStates BannerAtStart;
+            public bool BannerPausedWhenLeft;
+            public int Resumes;
             public Game Game;
+
+            protected override void OnResume()
+            {
+                base.OnResume();
+                Resumes++;
+            }
 
             public override void SetContentView(View view)
             {
@@ -48,6 +56,15 @@ namespace HuntGame.Tests
                         activity.BannerAtStart = _adView.Visibility;
                     var game = (huntgame.HuntGame)Game;
                     activity.MenuShown = !game.SplashShown && game.NewGameEnabled;
+                    if (activity.MenuShown)
+                    {
+                        // The window leaves the front and comes back, as MonoGame's platform reports focus.
+                        var platform = typeof(Game).GetField("Platform", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Game);
+                        var isActive = platform.GetType().GetProperty("IsActive");
+                        isActive.SetValue(platform, false);
+                        activity.BannerPausedWhenLeft = _adView.IsPaused;
+                        isActive.SetValue(platform, true);
+                    }
                     if (activity.MenuShown || frames > 1000)
                         Game.Exit();
                 }
@@ -55,7 +72,7 @@ namespace HuntGame.Tests
         }
 
         [Fact]
-        public void StartRunsTheGameToTheMainMenuThenPausesAndDestroys()
+        public void StartRunsTheGameToTheMainMenuResumesAndPausesWithFocusThenPausesAndDestroys()
         {
             var activity = new LaunchedActivity();
             activity.PerformCreate(new Bundle());
@@ -64,6 +81,9 @@ namespace HuntGame.Tests
             Assert.Equal(Android.Content.PM.Permission.Granted, activity.CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage));
             Assert.Equal(ViewStates.Gone, activity.BannerAtStart);
             Assert.NotNull(Activity1._adView.Request);
+            Assert.Equal(2, activity.Resumes);
+            Assert.True(activity.BannerPausedWhenLeft);
+            Assert.False(Activity1._adView.IsPaused);
             activity.PerformPause();
             activity.PerformDestroy();
             Assert.True(Activity1._adView.IsPaused);
