@@ -79,6 +79,13 @@ namespace HuntGame.Tests
             Frames(2);
         }
 
+        // New Game on the main menu, then Classic on the start menu.
+        public void StartClassicRound()
+        {
+            Tap(440, 257);
+            Tap(400, 270);
+        }
+
         public void Back()
         {
             AndroidInput.Back(true);

@@ -135,8 +135,7 @@ namespace HuntGame.Tests
             d.Tap(440, 257);
             d.Tap(465, 380);
             Assert.False(d.Get<bool>("StartGameEnabled"));
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             Assert.False(d.Game.NewGameEnabled);
             Assert.True(d.Get<bool>("IsClassic"));
             d.Back();
@@ -155,8 +154,7 @@ namespace HuntGame.Tests
         public void ARoundAimsFiresTogglesAndRetries()
         {
             using var d = new Driver();
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Frames(5);
             Assert.NotEmpty(d.Hunt.Targets);
             Assert.All(d.Hunt.Targets, t => Assert.True(t.X < 0));
@@ -189,8 +187,7 @@ namespace HuntGame.Tests
         public void ClassicAndTimedRoundsEndByTheirRules()
         {
             using var d = new Driver();
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Hunt.Score = -21;
             d.Frames(1);
             Assert.True(d.Hunt.IsLose);
@@ -215,8 +212,7 @@ namespace HuntGame.Tests
         public void PauseMenuReturnsConfirmsShowsRecordsAndExits()
         {
             using var d = new Driver();
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Tap(175, 25);
             d.Tap(450, 248);
             Assert.False(d.Get<bool>("PauseEnabled"));
@@ -233,8 +229,7 @@ namespace HuntGame.Tests
             d.Tap(420, 297);
             d.Tap(450, 338);
             Assert.True(d.Game.NewGameEnabled);
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Tap(175, 25);
             d.Tap(455, 404);
             Assert.True(d.Exited);
@@ -245,8 +240,7 @@ namespace HuntGame.Tests
         {
             Driver.UseNewStorage();
             using var d = new Driver();
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Hunt.Count = 0;
             d.Frames(2);
             Assert.True(d.Hunt.IsWin);
@@ -262,8 +256,7 @@ namespace HuntGame.Tests
             Assert.True(d.Game.NewGameEnabled);
             Assert.Equal(new[] { 5 }, new ClassScoreManager().ReadScores().ScoreClassic.ScoreList);
 
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Hunt.Count = 0;
             d.Hunt.Score = -1;
             d.Frames(2);
@@ -300,8 +293,7 @@ namespace HuntGame.Tests
             d.Tap(440, 257);
             d.Back();
             Assert.False(d.Get<bool>("StartGameEnabled"));
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             d.Back();
             Assert.True(d.Get<bool>("PauseEnabled"));
             d.Tap(420, 297);
@@ -326,8 +318,7 @@ namespace HuntGame.Tests
             for (int i = 0; i < 100 && Appodeal.ShownCount == shown; i++)
                 Thread.Sleep(20);
             Assert.Equal(shown + 1, Appodeal.ShownCount);
-            d.Tap(440, 257);
-            d.Tap(400, 270);
+            d.StartClassicRound();
             Assert.Equal(ViewStates.Gone, Activity1._adView.Visibility);
             Thread.Sleep(5500);
             Assert.Equal(ViewStates.Visible, Activity1._adView.Visibility);
