@@ -52,7 +52,7 @@ namespace huntgame
             {
                 string sdDir = Environment.ExternalStorageDirectory.AbsolutePath;
                 string path = Path.Combine(sdDir + "/Application/Cyledex Studio", "cyledex_hunt.xml");
-                var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
+                using var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 var serializer = new XmlSerializer(typeof(ClassScoreManager));
                 // DTD processing is prohibited so the file cannot pull in external definitions.
                 var newClass = (ClassScoreManager)serializer.Deserialize(XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }));
@@ -76,12 +76,13 @@ namespace huntgame
                 Directory.CreateDirectory(sdDir + "/Application/Cyledex Studio");
 
             string path = Path.Combine(sdDir + "/Application/Cyledex Studio", "cyledex_hunt.xml");
-            // FileMode.Create overwrites the whole file; an exception after this point leaves the
-            // stream open.
-            var fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
+            // The scores go to a side file that then replaces the old one, so a failed write
+            // leaves the old file whole.
+            using var fileStream = new FileStream(path + ".tmp", FileMode.Create, FileAccess.Write);
             var serializer = new XmlSerializer(typeof(ClassScoreManager));
             serializer.Serialize(fileStream, this);
             fileStream.Close();
+            File.Move(path + ".tmp", path, true);
         }
     }
 }

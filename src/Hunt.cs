@@ -29,11 +29,12 @@ namespace huntgame
                 // In classic mode falling below -20 loses at once, before Count runs out.
                 if(Score < -20)
                     IsLose = true;
-                if((Count == 0) && (Score < 0))
+                // Two ducks counted in the same frame can take Count past zero.
+                if((Count <= 0) && (Score < 0))
                     IsLose = true;
                 // Reached only when the Score<0 check fails, so a negative score at the end loses
                 // and any other wins.
-                else if(Count == 0)
+                else if(Count <= 0)
                     IsWin = true;
             }
             else
@@ -54,20 +55,20 @@ namespace huntgame
         {
             if(Targets.Count < 15)
             {
-                var rand = new Random();
+                var rand = Random.Shared;
                 // Spawns off-screen to the left, between -1000 and -9, so each target slides in
                 // from the left edge.
                 int addX = rand.Next(-1000, -10);
                 int x = rand.Next(350, 460);
 
-                rand = new Random();
+                rand = Random.Shared;
                 foreach(var target in Targets)
                 {
                     // Retries once per existing target closer than 30 units; a retried value can
                     // still land near a target already checked, so spacing is not guaranteed.
                     if(Math.Abs(target.X - addX) < 30) addX = rand.Next(-1000, -10);
                 }
-                rand = new Random();
+                rand = Random.Shared;
                 // Each target still within 20 units adds its own random offset in [-40, 39], e.g.
                 // two close targets can move the spawn by up to about 80.
                 addX += Targets.Where(target => Math.Abs(target.X - addX) < 20).Sum(target => rand.Next(-40, 40));

@@ -59,6 +59,7 @@ namespace huntgame
         private SpriteBatch SpriteBatch;
 
         private SpriteFont Font;
+        private Texture2D TexturePoint;
         private Texture2D CursorTarget;
         private Texture2D TextureBackgroundColor;                   // Текстура заднего фона
         private Texture2D TextureBackgroundImage;                   // Текстура переднего фона
@@ -178,7 +179,7 @@ namespace huntgame
             currentLang = currentLang.Substring(0, 2);              // Разбора локали
             // Only the first two characters of the default locale are compared. These codes switch
             // the texts and assets to Russian, and every other language gets English.
-            if (currentLang.Equals("ru") || (currentLang.Equals("be")) || currentLang.Equals("uk") || currentLang.Equals("sr") || currentLang.Equals("kz"))
+            if (currentLang.Equals("ru") || (currentLang.Equals("be")) || currentLang.Equals("uk") || currentLang.Equals("sr") || currentLang.Equals("kk"))
             {
                 Language = "ru";
                 strScore = "Счет: ";
@@ -221,15 +222,15 @@ namespace huntgame
 
             // CurrentWidth / 16 * 9 is integer arithmetic and truncates before multiplying. For a
             // 1920x1200 screen, 1920 / 16 = 120 and 120 * 9 = 1080, so absDeltaY = |1200 - 1080| =
-            // 120. The result is an absolute value, so it is positive whether the screen is taller
-            // or wider than 16:9.
+            // 120.
             int absDeltaY = Math.Abs(CurrentHeigth - CurrentWidth / 16 * 9);
             // Differences of 10 pixels or less are ignored, and deltaY then keeps its earlier
-            // value, which is 0 unless it was set before. With 1920x1200 the difference is 120, so
-            // deltaY = 60 and the design area sits 60 pixels below the top edge.
+            // value, which is 0 unless it was set before. Otherwise the design area is centred:
+            // with 1920x1200 deltaY = 60 and it sits 60 pixels below the top edge; on a screen
+            // wider than 16:9 deltaY is negative and it reaches past the top and bottom edges.
             if (absDeltaY > 10)
             {
-                deltaY = (float)absDeltaY / 2;
+                deltaY = (float)(CurrentHeigth - CurrentWidth / 16 * 9) / 2;
             }
 
             // This depends only on the width: half the height difference between a 16:10 and a
@@ -248,9 +249,13 @@ namespace huntgame
 
         public void DrawRectangle(Rectangle coords, Color color)    // Рисование одноцветных горизонтальных и вертикальных полос
         {
-            var rect = new Texture2D(GraphicsDevice, 1, 1);         // Текстура - одна точка
-            rect.SetData(new[] { color });
-            SpriteBatch.Draw(rect, coords, color);
+            // One white point, made once and tinted with the colour.
+            if (TexturePoint == null)
+            {
+                TexturePoint = new Texture2D(GraphicsDevice, 1, 1); // Текстура - одна точка
+                TexturePoint.SetData(new[] { Color.White });
+            }
+            SpriteBatch.Draw(TexturePoint, coords, color);
         }
 
         public static float AbsoluteX(float x)                      // Пересчет относительных размеров в абсолютные
@@ -981,8 +986,8 @@ namespace huntgame
 
         /// <summary>
         /// Shared finish screen: killed and lost ducks at 0.8 of the score text size, plus the
-        /// close and return images. The close and return images are drawn at pixel 0,0 scaled by
-        /// Dx, without the deltaY offset. Their highlight versions appear while a touch lies inside
+        /// close and return images. The close and return images are drawn over the whole design
+        /// area, like the backgrounds. Their highlight versions appear while a touch lies inside
         /// the matching area.
         /// </summary>
         public void DrawFinaleProcess()
@@ -990,8 +995,8 @@ namespace huntgame
             SpriteBatch.DrawString(Font, strDucksDestroyed + Hunt.WinCount.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(350), AbsoluteY(380)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), 0.8f * Dx * 0.30f, SpriteEffects.None, 0.0f);
             SpriteBatch.DrawString(Font, strDucksLost + Hunt.LoseCount.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(350), AbsoluteY(400)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), 0.8f * Dx * 0.30f, SpriteEffects.None, 0.0f);
 
-            SpriteBatch.Draw(TextureMenuClose, new Vector2(0, 0), new Rectangle(0, 0, TextureMenuClose.Width, TextureMenuClose.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
-            SpriteBatch.Draw(TextureMenuReturn, new Vector2(0, 0), new Rectangle(0, 0, TextureMenuReturn.Width, TextureMenuReturn.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+            SpriteBatch.Draw(TextureMenuClose, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuClose.Width, TextureMenuClose.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+            SpriteBatch.Draw(TextureMenuReturn, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuReturn.Width, TextureMenuReturn.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
 
             foreach (TouchLocation location in touches)
             {
@@ -999,14 +1004,14 @@ namespace huntgame
                 // ProcessFinaleMenu.
                 if (location.Position.X > AbsoluteX(643) && location.Position.X < AbsoluteX(722) && location.Position.Y > AbsoluteY(230) && location.Position.Y < AbsoluteY(410))
                 {
-                    SpriteBatch.Draw(TextureMenuCloseLight, new Vector2(0, 0), new Rectangle(0, 0, TextureMenuCloseLight.Width, TextureMenuCloseLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+                    SpriteBatch.Draw(TextureMenuCloseLight, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuCloseLight.Width, TextureMenuCloseLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
                 }
 
                 // The return area is design x 230..300, y 230..412. It must match the test in
                 // ProcessFinaleMenu.
                 if (location.Position.X > AbsoluteX(230) && location.Position.X < AbsoluteX(300) && location.Position.Y > AbsoluteY(230) && location.Position.Y < AbsoluteY(412))
                 {
-                    SpriteBatch.Draw(TextureMenuReturnLight, new Vector2(0, 0), new Rectangle(0, 0, TextureMenuReturnLight.Width, TextureMenuReturnLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+                    SpriteBatch.Draw(TextureMenuReturnLight, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuReturnLight.Width, TextureMenuReturnLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
                 }
             }
         }

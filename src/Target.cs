@@ -43,9 +43,9 @@ namespace huntgame
             X = x;
             Y = y;
 
-            // A Random made per call is seeded from the clock, so targets created in quick
-            // succession can get the same speed.
-            var rand = new Random();
+            // One shared generator, so targets created in quick succession still get their own
+            // speeds.
+            var rand = Random.Shared;
             Hunt = hunt;
             // Start speed is drawn from 0.45 to about 1.3 units per frame.
             Speed = rand.Next(450, 1300) / 1000.0f;

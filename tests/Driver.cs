@@ -86,6 +86,39 @@ namespace HuntGame.Tests
             Tap(400, 270);
         }
 
+        // The next frame's picture, read before it is shown.
+        public Color[] NextFrame()
+        {
+            var buffer = new BackBuffer(Game);
+            Game.Components.Add(buffer);
+            Frames(1);
+            Game.Components.Remove(buffer);
+            return buffer.Pixels;
+        }
+
+        // The colour at a point of the 960x540 design grid in a frame's picture.
+        public Color At(Color[] frame, float x, float y)
+        {
+            int width = Game.GraphicsDevice.PresentationParameters.BackBufferWidth;
+            return frame[(int)huntgame.HuntGame.AbsoluteY(y) * width + (int)huntgame.HuntGame.AbsoluteX(x)];
+        }
+
+        sealed class BackBuffer : DrawableGameComponent
+        {
+            public Color[] Pixels;
+
+            public BackBuffer(Game game) : base(game)
+            {
+            }
+
+            public override void Draw(GameTime gameTime)
+            {
+                var parameters = GraphicsDevice.PresentationParameters;
+                Pixels = new Color[parameters.BackBufferWidth * parameters.BackBufferHeight];
+                GraphicsDevice.GetBackBufferData(Pixels);
+            }
+        }
+
         public void Back()
         {
             AndroidInput.Back(true);

@@ -158,6 +158,10 @@ namespace HuntGame.Tests
             d.Frames(5);
             Assert.NotEmpty(d.Hunt.Targets);
             Assert.All(d.Hunt.Targets, t => Assert.True(t.X < 0));
+            var resources = d.Get<System.Collections.IList>("_resources", d.Game.GraphicsDevice);
+            int graphics = resources.Count;
+            d.Frames(5);
+            Assert.Equal(graphics, resources.Count);
 
             var low = new Vector2(huntgame.HuntGame.AbsoluteX(300), huntgame.HuntGame.AbsoluteY(520));
             AndroidInput.Touch(TouchLocationState.Pressed, low);
@@ -244,6 +248,9 @@ namespace HuntGame.Tests
             d.Hunt.Count = 0;
             d.Frames(2);
             Assert.True(d.Hunt.IsWin);
+            // The return image's box starts where its touch area does, on the letterboxed screen too.
+            var frame = d.NextFrame();
+            Assert.NotEqual(d.At(frame, 265, 200), d.At(frame, 265, 230));
             d.Tap(265, 320);
             Assert.False(d.Hunt.IsWin);
             Assert.Equal(120, d.Hunt.Count);

@@ -30,6 +30,12 @@ namespace HuntGame.Tests
             var going = new Hunt { Score = -20, Count = 1 };
             going.CheckResult(true, 0, 3);
             Assert.False(going.IsWin || going.IsLose);
+
+            var twoAtOnce = new Hunt { Count = 1 };
+            twoAtOnce.Targets.AddRange(new[] { new Target(100, 400, twoAtOnce) { Shooted = true }, new Target(200, 400, twoAtOnce) { Shooted = true } });
+            twoAtOnce.MoveTargets();
+            twoAtOnce.CheckResult(true, 0, 3);
+            Assert.True(twoAtOnce.IsWin);
         }
 
         [Fact]
@@ -232,6 +238,19 @@ namespace HuntGame.Tests
             bush.Angle = -0.05f;
             bush.Move(0.001f);
             Assert.True(bush.MoveForward);
+        }
+
+        [Fact]
+        public void TheDesignAreaIsCentredOnTallerAndWiderScreens()
+        {
+            using var d = new Driver();
+            foreach (var (width, height) in new[] { (1920, 1200), (1920, 800) })
+            {
+                d.Set("CurrentWidth", width);
+                d.Set("CurrentHeigth", height);
+                d.Game.UpdateScreenAttributies();
+                Assert.Equal(height / 2f, huntgame.HuntGame.AbsoluteY(270));
+            }
         }
 
         [Fact]
