@@ -61,14 +61,12 @@ namespace huntgame
                 int addX = rand.Next(-1000, -10);
                 int x = rand.Next(350, 460);
 
-                rand = Random.Shared;
                 foreach(var target in Targets)
                 {
                     // Retries once per existing target closer than 30 units; a retried value can
                     // still land near a target already checked, so spacing is not guaranteed.
                     if(Math.Abs(target.X - addX) < 30) addX = rand.Next(-1000, -10);
                 }
-                rand = Random.Shared;
                 // Each target still within 20 units adds its own random offset in [-40, 39], e.g.
                 // two close targets can move the spawn by up to about 80.
                 addX += Targets.Where(target => Math.Abs(target.X - addX) < 20).Sum(target => rand.Next(-40, 40));

@@ -249,12 +249,6 @@ namespace huntgame
 
         public void DrawRectangle(Rectangle coords, Color color)    // Рисование одноцветных горизонтальных и вертикальных полос
         {
-            // One white point, made once and tinted with the colour.
-            if (TexturePoint == null)
-            {
-                TexturePoint = new Texture2D(GraphicsDevice, 1, 1); // Текстура - одна точка
-                TexturePoint.SetData(new[] { Color.White });
-            }
             SpriteBatch.Draw(TexturePoint, coords, color);
         }
 
@@ -273,6 +267,9 @@ namespace huntgame
         protected override void LoadContent()
         {
             SpriteBatch = new SpriteBatch(GraphicsDevice);
+            // One white point for DrawRectangle, tinted with each bar's colour.
+            TexturePoint = new Texture2D(GraphicsDevice, 1, 1);     // Текстура - одна точка
+            TexturePoint.SetData(new[] { Color.White });
 
             LoadSplash(Language);
         }
