@@ -116,7 +116,7 @@ namespace huntgame
             }
         }
 
-        public void DestroyShootedTargerts()
+        public void DestroyShootedTargets()
         {
             foreach(var target in Targets)
             {

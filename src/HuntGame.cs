@@ -34,7 +34,7 @@ namespace huntgame
         private static float deltaY_1 = 0;
 
         private static int CurrentWidth;
-        private static int CurrentHeigth;
+        private static int CurrentHeight;
 
         public static float YTopBorder = 0.0f;          // Крайние границы для перемещения в облаках и т.д.
         public static float YBottomBorder = 0.0f;
@@ -164,14 +164,14 @@ namespace huntgame
             Graphics.PreferredBackBufferHeight = metrics.HeightPixels;
 
             CurrentWidth = Graphics.PreferredBackBufferWidth;
-            CurrentHeigth = Graphics.PreferredBackBufferHeight;
+            CurrentHeight = Graphics.PreferredBackBufferHeight;
 
             // Only the two landscape orientations are allowed, because the layout is built for the
             // 960x540 landscape grid.
             Graphics.SupportedOrientations = DisplayOrientation.LandscapeLeft | DisplayOrientation.LandscapeRight;
             WorkButtons = GamePad.GetState(PlayerIndex.One);
             ClassScoreManager = ClassScoreManager.ReadScores();
-            UpdateScreenAttributies();
+            UpdateScreenAttributes();
 
             Content.RootDirectory = "Content";                      // Папка содержимого - базовая
             
@@ -209,28 +209,28 @@ namespace huntgame
             Microsoft.Xna.Framework.Game.Activity.Resources.UpdateConfiguration(config, Microsoft.Xna.Framework.Game.Activity.Resources.DisplayMetrics);
         }
 
-        public void UpdateScreenAttributies()                       // Обновить атрибуты экрана
+        public void UpdateScreenAttributes()                       // Обновить атрибуты экрана
         {
             // Scale factors from the 960x540 design grid to the real back buffer. Both AbsoluteX
             // and AbsoluteY multiply by Dx only, so the picture keeps its design aspect and extra
             // height is handled by the deltaY offset. Dy is computed here but the shown drawing
             // code does not use it.
             Dx = (float)CurrentWidth / (float)NominalWidth;
-            Dy = (float)CurrentHeigth / (float)NominalHeight;
-            NominalHeightCounted = (float)CurrentHeigth / Dx;
+            Dy = (float)CurrentHeight / (float)NominalHeight;
+            NominalHeightCounted = (float)CurrentHeight / Dx;
             NominalWidthCounted = (float)CurrentWidth / Dx;
 
             // CurrentWidth / 16 * 9 is integer arithmetic and truncates before multiplying. For a
             // 1920x1200 screen, 1920 / 16 = 120 and 120 * 9 = 1080, so absDeltaY = |1200 - 1080| =
             // 120.
-            int absDeltaY = Math.Abs(CurrentHeigth - CurrentWidth / 16 * 9);
+            int absDeltaY = Math.Abs(CurrentHeight - CurrentWidth / 16 * 9);
             // Differences of 10 pixels or less are ignored, and deltaY then keeps its earlier
             // value, which is 0 unless it was set before. Otherwise the design area is centred:
             // with 1920x1200 deltaY = 60 and it sits 60 pixels below the top edge; on a screen
             // wider than 16:9 deltaY is negative and it reaches past the top and bottom edges.
             if (absDeltaY > 10)
             {
-                deltaY = (float)(CurrentHeigth - CurrentWidth / 16 * 9) / 2;
+                deltaY = (float)(CurrentHeight - CurrentWidth / 16 * 9) / 2;
             }
 
             // This depends only on the width: half the height difference between a 16:10 and a
@@ -396,7 +396,7 @@ namespace huntgame
                             Player.Move();                          // Движение ружья
                             Hunt.CheckTargets();                    // Проверка контакта выстрела с уткой
                             Hunt.MoveTargets();                     // Двигаем мишени
-                            Hunt.DestroyShootedTargerts();          // Обрабатываем убитые утки
+                            Hunt.DestroyShootedTargets();          // Обрабатываем убитые утки
                             if (!IsClassic)
                             {
                                 // 6.28 is about one full turn in radians. Each full turn of the
@@ -929,7 +929,7 @@ namespace huntgame
                 // The bottom bar starts deltaY pixels above the bottom edge. Its height adds
                 // deltaY_1, which is zero or negative, plus 100 pixels of overdraw. This keeps the
                 // letterbox symmetric around the design area.
-                DrawRectangle(new Rectangle(-100, CurrentHeigth - (int)deltaY, CurrentWidth + 100 + 100, (int)deltaY + (int)deltaY_1 + 100), Color.Black);     // Полосы по краям экрана для сокрытия объектов
+                DrawRectangle(new Rectangle(-100, CurrentHeight - (int)deltaY, CurrentWidth + 100 + 100, (int)deltaY + (int)deltaY_1 + 100), Color.Black);     // Полосы по краям экрана для сокрытия объектов
             }
 
             SpriteBatch.End();

@@ -247,8 +247,8 @@ namespace HuntGame.Tests
             foreach (var (width, height) in new[] { (1920, 1200), (1920, 800) })
             {
                 d.Set("CurrentWidth", width);
-                d.Set("CurrentHeigth", height);
-                d.Game.UpdateScreenAttributies();
+                d.Set("CurrentHeight", height);
+                d.Game.UpdateScreenAttributes();
                 Assert.Equal(height / 2f, huntgame.HuntGame.AbsoluteY(270));
             }
         }
