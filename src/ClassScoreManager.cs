@@ -55,9 +55,9 @@ namespace huntgame
                 using var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 var serializer = new XmlSerializer(typeof(ClassScoreManager));
                 // DTD processing is prohibited so the file cannot pull in external definitions.
-                var newClass = (ClassScoreManager)serializer.Deserialize(XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }));
+                var scores = (ClassScoreManager)serializer.Deserialize(XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }));
                 fileStream.Close();
-                return newClass;
+                return scores;
             }
             catch (Exception)
             {

@@ -22,9 +22,9 @@ namespace huntgame
 
         public bool SpeedDestroy;
 
-        public void CheckResult(bool isclassic, int lastscore, int minutes)
+        public void CheckResult(bool isClassic, int lastScore, int minutes)
         {
-            if(isclassic)
+            if(isClassic)
             {
                 // In classic mode falling below -20 loses at once, before Count runs out.
                 if(Score < -20)
@@ -42,8 +42,8 @@ namespace huntgame
                 if(minutes == 0)
                 {
                     // The timed round ends at 0 minutes and wins only by matching or beating
-                    // lastscore with a positive score.
-                    if((Score >= lastscore) && (Score > 0))
+                    // lastScore with a positive score.
+                    if((Score >= lastScore) && (Score > 0))
                         IsWin = true;
                     else
                         IsLose = true;
@@ -59,7 +59,7 @@ namespace huntgame
                 // Spawns off-screen to the left, between -1000 and -9, so each target slides in
                 // from the left edge.
                 int addX = rand.Next(-1000, -10);
-                int x = rand.Next(350, 460);
+                int y = rand.Next(350, 460);
 
                 foreach(var target in Targets)
                 {
@@ -73,7 +73,7 @@ namespace huntgame
 
                 // The random row is used as both the target's Y and the starting height of its
                 // letter.
-                var newTarget = new Target(addX, x, this){ LetterY = x };
+                var newTarget = new Target(addX, y, this){ LetterY = y };
                 Targets.Add(newTarget);
                 // Kept sorted by Y so targets with a lower Y come first in iteration order.
                 Targets.Sort((a, b) => (a.Y.CompareTo(b.Y)));

@@ -31,7 +31,7 @@ namespace huntgame
         private static float NominalHeightCounted = 0.0f;
 
         private static float deltaY = 0;                // Дельты по y (когда фактическое пиксельное разрешение не совпадает с заданным)
-        private static float deltaY_1 = 0;
+        private static float deltaYBottom = 0;
 
         private static int CurrentWidth;
         private static int CurrentHeight;
@@ -236,7 +236,7 @@ namespace huntgame
             // This depends only on the width: half the height difference between a 16:10 and a
             // 16:9 screen of that width, negated. For width 1920 it is -(1200 - 1080) / 2 = -60.
             // Draw adds it to the height of the bottom black bar.
-            deltaY_1 = -(CurrentWidth / 16 * 10 - CurrentWidth / 16 * 9) / 2f;
+            deltaYBottom = -(CurrentWidth / 16 * 10 - CurrentWidth / 16 * 9) / 2f;
 
             // This is the top edge of the visible area in design units. With deltaY = 60 and Dx =
             // 2 it is -30, so moving objects may go 30 units above the design origin and still be
@@ -927,9 +927,9 @@ namespace huntgame
                 // pixels down. Both bars extend 100 pixels past each side edge.
                 DrawRectangle(new Rectangle(-100, -100, CurrentWidth + 100 + 100, (100) + (int)deltaY), Color.Black);                                          // Полосы по краям экрана для сокрытия объектов
                 // The bottom bar starts deltaY pixels above the bottom edge. Its height adds
-                // deltaY_1, which is zero or negative, plus 100 pixels of overdraw. This keeps the
+                // deltaYBottom, which is zero or negative, plus 100 pixels of overdraw. This keeps the
                 // letterbox symmetric around the design area.
-                DrawRectangle(new Rectangle(-100, CurrentHeight - (int)deltaY, CurrentWidth + 100 + 100, (int)deltaY + (int)deltaY_1 + 100), Color.Black);     // Полосы по краям экрана для сокрытия объектов
+                DrawRectangle(new Rectangle(-100, CurrentHeight - (int)deltaY, CurrentWidth + 100 + 100, (int)deltaY + (int)deltaYBottom + 100), Color.Black);     // Полосы по краям экрана для сокрытия объектов
             }
 
             SpriteBatch.End();
@@ -1216,18 +1216,18 @@ namespace huntgame
             // Each list is drawn as one row every 28 design units from y 250. Classic scores go in
             // the column at x 177 and timed scores in the column at x 577. An empty list draws
             // nothing.
-            foreach (int i in ClassScoreManager.ScoreClassic.ScoreList)
+            foreach (int score in ClassScoreManager.ScoreClassic.ScoreList)
             {
-                SpriteBatch.DrawString(Font, i.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(177), AbsoluteY(250 + j * 28)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), Dx * 0.30f, SpriteEffects.None, 0.0f);
+                SpriteBatch.DrawString(Font, score.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(177), AbsoluteY(250 + j * 28)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), Dx * 0.30f, SpriteEffects.None, 0.0f);
                 j++;
             }
 
             // Time records
 
             j = 0;
-            foreach (int i in ClassScoreManager.ScoreTime.ScoreList)
+            foreach (int score in ClassScoreManager.ScoreTime.ScoreList)
             {
-                SpriteBatch.DrawString(Font, i.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(577), AbsoluteY(250 + j * 28)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), Dx * 0.30f, SpriteEffects.None, 0.0f);
+                SpriteBatch.DrawString(Font, score.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(577), AbsoluteY(250 + j * 28)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), Dx * 0.30f, SpriteEffects.None, 0.0f);
                 j++;
             }
         }
@@ -1256,37 +1256,37 @@ namespace huntgame
 
             SpriteBatch.Draw(GrassLow.Texture, new Vector2(AbsoluteX(GrassLow.Position.X), AbsoluteY(GrassLow.Position.Y)), new Rectangle(0, 0, GrassLow.Texture.Width, GrassLow.Texture.Height), Color.White, GrassLow.Angle, GrassLow.Center, Dx, SpriteEffects.None, 0.0f);
 
-            foreach (Target Target in Hunt.Targets)
+            foreach (Target target in Hunt.Targets)
             {
                 // Ducks rotate around the texture point 40,25 and are scaled by their own
                 // ResizeValue. Transparency is used for all four colour channels, so the fade
                 // works with the NonPremultiplied blend set in Draw.
-                SpriteBatch.Draw(TextureTarget, new Vector2(AbsoluteX(Target.X), AbsoluteY(Target.Y)), new Rectangle(0, 0, TextureTarget.Width, TextureTarget.Height), new Color(Target.Transparency, Target.Transparency, Target.Transparency, Target.Transparency), Target.Angle, new Vector2(40, 25), Target.ResizeValue * Dx, SpriteEffects.None, 1.0f);
+                SpriteBatch.Draw(TextureTarget, new Vector2(AbsoluteX(target.X), AbsoluteY(target.Y)), new Rectangle(0, 0, TextureTarget.Width, TextureTarget.Height), new Color(target.Transparency, target.Transparency, target.Transparency, target.Transparency), target.Angle, new Vector2(40, 25), target.ResizeValue * Dx, SpriteEffects.None, 1.0f);
             }
-            foreach(Target Target in Hunt.Targets)
+            foreach(Target target in Hunt.Targets)
             {
-                if (Target.Shooted == true)
+                if (target.Shooted == true)
                 {
-                    if (Target.SpeedUp == false)
+                    if (target.SpeedUp == false)
                     {
-                        SpriteBatch.Draw(AddOne, new Vector2(AbsoluteX(Target.X), AbsoluteY(Target.LetterY)), new Rectangle(0, 0, AddOne.Width, AddOne.Height), new Color(Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (Target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
+                        SpriteBatch.Draw(AddOne, new Vector2(AbsoluteX(target.X), AbsoluteY(target.LetterY)), new Rectangle(0, 0, AddOne.Width, AddOne.Height), new Color(target.LetterTransparency, target.LetterTransparency, target.LetterTransparency, target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
                     }
                     else
                     {
-                        SpriteBatch.Draw(AddTwo, new Vector2(AbsoluteX(Target.X), AbsoluteY(Target.LetterY)), new Rectangle(0, 0, AddTwo.Width, AddTwo.Height), new Color(Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (Target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
+                        SpriteBatch.Draw(AddTwo, new Vector2(AbsoluteX(target.X), AbsoluteY(target.LetterY)), new Rectangle(0, 0, AddTwo.Width, AddTwo.Height), new Color(target.LetterTransparency, target.LetterTransparency, target.LetterTransparency, target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
                     }
                 }
                 // Once a duck passes design x 940, the penalty label is drawn at a fixed x of 930
                 // so it stays on screen. The +1/+2 and -1/-2 labels depend on SpeedUp.
-                if (Target.X > 940)
+                if (target.X > 940)
                 {
-                    if (Target.SpeedUp == false)
+                    if (target.SpeedUp == false)
                     {
-                        SpriteBatch.Draw(RemoveOne, new Vector2(AbsoluteX(940 - 10), AbsoluteY(Target.LetterY)), new Rectangle(0, 0, RemoveOne.Width, RemoveOne.Height), new Color(Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (Target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
+                        SpriteBatch.Draw(RemoveOne, new Vector2(AbsoluteX(940 - 10), AbsoluteY(target.LetterY)), new Rectangle(0, 0, RemoveOne.Width, RemoveOne.Height), new Color(target.LetterTransparency, target.LetterTransparency, target.LetterTransparency, target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
                     }
                     else
                     {
-                        SpriteBatch.Draw(RemoveTwo, new Vector2(AbsoluteX(940 - 10), AbsoluteY(Target.LetterY)), new Rectangle(0, 0, RemoveTwo.Width, RemoveTwo.Height), new Color(Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency, Target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (Target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
+                        SpriteBatch.Draw(RemoveTwo, new Vector2(AbsoluteX(940 - 10), AbsoluteY(target.LetterY)), new Rectangle(0, 0, RemoveTwo.Width, RemoveTwo.Height), new Color(target.LetterTransparency, target.LetterTransparency, target.LetterTransparency, target.LetterTransparency), 0.0f, new Vector2(0.0f, 0.0f), (target.LetterSize / 3.0f) * Dx, SpriteEffects.None, 0.0f);
                     }
                 }
             }
