@@ -50,7 +50,7 @@ namespace huntgame
             
                 // Level 23 is the first with runtime permissions; older devices are granted them
                 // at install.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     bool internetAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.Internet) == Android.Content.PM.Permission.Granted;
                     bool networkStateAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.AccessNetworkState) == Android.Content.PM.Permission.Granted;
@@ -66,7 +66,7 @@ namespace huntgame
                     internetAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.Internet) == Android.Content.PM.Permission.Granted;
                     networkStateAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.AccessNetworkState) == Android.Content.PM.Permission.Granted;
                     writeExternalStorageAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.WriteExternalStorage) == Android.Content.PM.Permission.Granted;
-                    coarseLocationAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.AccessCoarseLocation) == Android.Content.PM.Permission.Granted; ;
+                    coarseLocationAccept = ContextCompat.CheckSelfPermission(this, Manifest.Permission.AccessCoarseLocation) == Android.Content.PM.Permission.Granted;
                 }
             
         }

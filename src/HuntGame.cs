@@ -215,10 +215,10 @@ namespace huntgame
             // and AbsoluteY multiply by Dx only, so the picture keeps its design aspect and extra
             // height is handled by the deltaY offset. Dy is computed here but the shown drawing
             // code does not use it.
-            Dx = (float)CurrentWidth / (float)NominalWidth;
-            Dy = (float)CurrentHeight / (float)NominalHeight;
-            NominalHeightCounted = (float)CurrentHeight / Dx;
-            NominalWidthCounted = (float)CurrentWidth / Dx;
+            Dx = (float)CurrentWidth / NominalWidth;
+            Dy = (float)CurrentHeight / NominalHeight;
+            NominalHeightCounted = CurrentHeight / Dx;
+            NominalWidthCounted = CurrentWidth / Dx;
 
             // CurrentWidth / 16 * 9 is integer arithmetic and truncates before multiplying. For a
             // 1920x1200 screen, 1920 / 16 = 120 and 120 * 9 = 1080, so absDeltaY = |1200 - 1080| =
@@ -261,7 +261,7 @@ namespace huntgame
         {
             // X and Y share the scale Dx. Only Y gets the deltaY letterbox offset. For example,
             // with Dx = 2 and deltaY = 60, design y 100 maps to 260 pixels.
-            return (y) * Dx + deltaY;
+            return y * Dx + deltaY;
         }
 
         protected override void LoadContent()
@@ -280,8 +280,7 @@ namespace huntgame
             {
                 if (AboutCheck)
                 {
-                    var _Buttons = GamePad.GetState(PlayerIndex.One).Buttons;
-                    if (_Buttons.Back == ButtonState.Pressed)
+                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                     {
                         AboutCheck = false;
                     }
@@ -316,8 +315,7 @@ namespace huntgame
             {
                 if (AboutCheck)
                 {
-                    var _Buttons = GamePad.GetState(PlayerIndex.One).Buttons;
-                    if (_Buttons.Back == ButtonState.Pressed)
+                    if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                     {
                         AboutCheck = false;
                     }
@@ -918,14 +916,14 @@ namespace huntgame
                     // mapping, because touch coordinates are already in screen pixels.
                     foreach (TouchLocation location in touches)
                     {
-                        SpriteBatch.Draw(CursorTarget, new Vector2(location.Position.X, location.Position.Y), Color.White);
+                        SpriteBatch.Draw(CursorTarget, location.Position, Color.White);
                     }
                 }
 
                 // The black bars are drawn last, so they cover anything that moved outside the
                 // design area. The top bar starts 100 pixels above the screen and reaches deltaY
                 // pixels down. Both bars extend 100 pixels past each side edge.
-                DrawRectangle(new Rectangle(-100, -100, CurrentWidth + 100 + 100, (100) + (int)deltaY), Color.Black);                                          // Полосы по краям экрана для сокрытия объектов
+                DrawRectangle(new Rectangle(-100, -100, CurrentWidth + 100 + 100, 100 + (int)deltaY), Color.Black);                                          // Полосы по краям экрана для сокрытия объектов
                 // The bottom bar starts deltaY pixels above the bottom edge. Its height adds
                 // deltaYBottom, which is zero or negative, plus 100 pixels of overdraw. This keeps the
                 // letterbox symmetric around the design area.
@@ -992,8 +990,8 @@ namespace huntgame
             SpriteBatch.DrawString(Font, strDucksDestroyed + Hunt.WinCount.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(350), AbsoluteY(380)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), 0.8f * Dx * 0.30f, SpriteEffects.None, 0.0f);
             SpriteBatch.DrawString(Font, strDucksLost + Hunt.LoseCount.ToString(CultureInfo.InvariantCulture), new Vector2(AbsoluteX(350), AbsoluteY(400)), new Color(222, 227, 71, 255), 0.0f, new Vector2(0.0f, 0.0f), 0.8f * Dx * 0.30f, SpriteEffects.None, 0.0f);
 
-            SpriteBatch.Draw(TextureMenuClose, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuClose.Width, TextureMenuClose.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
-            SpriteBatch.Draw(TextureMenuReturn, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuReturn.Width, TextureMenuReturn.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+            SpriteBatch.Draw(TextureMenuClose, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuClose.Width, TextureMenuClose.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), Dx, SpriteEffects.None, 0.0f);
+            SpriteBatch.Draw(TextureMenuReturn, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuReturn.Width, TextureMenuReturn.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), Dx, SpriteEffects.None, 0.0f);
 
             foreach (TouchLocation location in touches)
             {
@@ -1001,14 +999,14 @@ namespace huntgame
                 // ProcessFinaleMenu.
                 if (location.Position.X > AbsoluteX(643) && location.Position.X < AbsoluteX(722) && location.Position.Y > AbsoluteY(230) && location.Position.Y < AbsoluteY(410))
                 {
-                    SpriteBatch.Draw(TextureMenuCloseLight, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuCloseLight.Width, TextureMenuCloseLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+                    SpriteBatch.Draw(TextureMenuCloseLight, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuCloseLight.Width, TextureMenuCloseLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), Dx, SpriteEffects.None, 0.0f);
                 }
 
                 // The return area is design x 230..300, y 230..412. It must match the test in
                 // ProcessFinaleMenu.
                 if (location.Position.X > AbsoluteX(230) && location.Position.X < AbsoluteX(300) && location.Position.Y > AbsoluteY(230) && location.Position.Y < AbsoluteY(412))
                 {
-                    SpriteBatch.Draw(TextureMenuReturnLight, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuReturnLight.Width, TextureMenuReturnLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), 1 * Dx, SpriteEffects.None, 0.0f);
+                    SpriteBatch.Draw(TextureMenuReturnLight, new Vector2(AbsoluteX(0), AbsoluteY(0)), new Rectangle(0, 0, TextureMenuReturnLight.Width, TextureMenuReturnLight.Height), Color.White, 0.0f, new Vector2(0.0f, 0.0f), Dx, SpriteEffects.None, 0.0f);
                 }
             }
         }
@@ -1291,13 +1289,13 @@ namespace huntgame
                 }
             }
 
-            SpriteBatch.Draw(TextureShot, new Vector2(AbsoluteX(Player.Shot.X), AbsoluteY(Player.Shot.Y)), new Rectangle(0, 0, TextureShot.Width, TextureShot.Height), Color.White, Player.Shot.Angle, new Vector2(1, 1), 1.0f * Dx, SpriteEffects.None, 0.0f);
+            SpriteBatch.Draw(TextureShot, new Vector2(AbsoluteX(Player.Shot.X), AbsoluteY(Player.Shot.Y)), new Rectangle(0, 0, TextureShot.Width, TextureShot.Height), Color.White, Player.Shot.Angle, new Vector2(1, 1), Dx, SpriteEffects.None, 0.0f);
 
             // Only bushes 0..4 are drawn here. Bush 5 is drawn after the weapon so that it appears
             // in front of it.
             for (int i = 0; i < 5; i++)
             {
-                SpriteBatch.Draw(Bushes.BushObjects[i].Texture, new Vector2(AbsoluteX(Bushes.BushObjects[i].Position.X), AbsoluteY(Bushes.BushObjects[i].Position.Y)), new Rectangle(0, 0, Bushes.BushObjects[i].Texture.Width, Bushes.BushObjects[i].Texture.Height), Color.White, Bushes.BushObjects[i].Angle, Bushes.BushObjects[i].Center, 1.0f * Dx, SpriteEffects.None, 0.0f);
+                SpriteBatch.Draw(Bushes.BushObjects[i].Texture, new Vector2(AbsoluteX(Bushes.BushObjects[i].Position.X), AbsoluteY(Bushes.BushObjects[i].Position.Y)), new Rectangle(0, 0, Bushes.BushObjects[i].Texture.Width, Bushes.BushObjects[i].Texture.Height), Color.White, Bushes.BushObjects[i].Angle, Bushes.BushObjects[i].Center, Dx, SpriteEffects.None, 0.0f);
             }
             
             SpriteBatch.Draw(TexturePlayerWeapon, new Vector2(AbsoluteX(Player.X), AbsoluteY(Player.Y)), new Rectangle(0, 0, TexturePlayerWeapon.Width, TexturePlayerWeapon.Height), Color.White, Player.Angle, new Vector2(120, 15), Dx, SpriteEffects.None, 0.0f);

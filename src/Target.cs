@@ -45,10 +45,9 @@ namespace huntgame
 
             // One shared generator, so targets created in quick succession still get their own
             // speeds.
-            var rand = Random.Shared;
             Hunt = hunt;
             // Start speed is drawn from 0.45 to about 1.3 units per frame.
-            Speed = rand.Next(450, 1300) / 1000.0f;
+            Speed = Random.Shared.Next(450, 1300) / 1000.0f;
             ResizeValue = 1f;
             EnableResizing = true;
             ScoreCounted = false;
