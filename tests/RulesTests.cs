@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HuntGame.Tests
 {
-    // The rules the jobs rest on.
+    // The rules the game's screens rest on.
     public class RulesTests
     {
         [Fact]

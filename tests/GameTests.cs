@@ -13,8 +13,8 @@ using Xunit;
 
 namespace HuntGame.Tests
 {
-    // One test a job, driven through Activity1 and HuntGame with touches and Back.
-    public class JobTests
+    // One test for each part of the game, driven through Activity1 and HuntGame with touches and Back.
+    public class GameTests
     {
         const string Store = "https://play.google.com/store/apps/details?id=com.cyledex.duckhuntgame.gold";
 
