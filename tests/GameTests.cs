@@ -319,6 +319,8 @@ namespace HuntGame.Tests
         [Fact]
         public void AdsShowTheInterstitialOnceAndTheBannerAfterARoundStarts()
         {
+            // A banner thread of a round that an earlier test started would show this test's banner.
+            Thread.Sleep(10500);
             int shown = Appodeal.ShownCount;
             using var d = new Driver();
             Assert.True(Appodeal.IsInitialized);
