@@ -56,7 +56,6 @@ namespace huntgame
                 var serializer = new XmlSerializer(typeof(ClassScoreManager));
                 // DTD processing is prohibited so the file cannot pull in external definitions.
                 var scores = (ClassScoreManager)serializer.Deserialize(XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }));
-                fileStream.Close();
                 return scores;
             }
             catch (Exception)

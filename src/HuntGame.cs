@@ -209,7 +209,7 @@ namespace huntgame
             Microsoft.Xna.Framework.Game.Activity.Resources.UpdateConfiguration(config, Microsoft.Xna.Framework.Game.Activity.Resources.DisplayMetrics);
         }
 
-        public void UpdateScreenAttributes()                       // Обновить атрибуты экрана
+        public void UpdateScreenAttributes()                        // Обновить атрибуты экрана
         {
             // Scale factors from the 960x540 design grid to the real back buffer. Both AbsoluteX
             // and AbsoluteY multiply by Dx only, so the picture keeps its design aspect and extra
@@ -223,14 +223,15 @@ namespace huntgame
             // CurrentWidth / 16 * 9 is integer arithmetic and truncates before multiplying. For a
             // 1920x1200 screen, 1920 / 16 = 120 and 120 * 9 = 1080, so absDeltaY = |1200 - 1080| =
             // 120.
-            int absDeltaY = Math.Abs(CurrentHeight - CurrentWidth / 16 * 9);
+            int heightDifference = CurrentHeight - CurrentWidth / 16 * 9;
+            int absDeltaY = Math.Abs(heightDifference);
             // Differences of 10 pixels or less are ignored, and deltaY then keeps its earlier
             // value, which is 0 unless it was set before. Otherwise the design area is centred:
             // with 1920x1200 deltaY = 60 and it sits 60 pixels below the top edge; on a screen
             // wider than 16:9 deltaY is negative and it reaches past the top and bottom edges.
             if (absDeltaY > 10)
             {
-                deltaY = (float)(CurrentHeight - CurrentWidth / 16 * 9) / 2;
+                deltaY = heightDifference / 2f;
             }
 
             // This depends only on the width: half the height difference between a 16:10 and a
@@ -394,7 +395,7 @@ namespace huntgame
                             Player.Move();                          // Движение ружья
                             Hunt.CheckTargets();                    // Проверка контакта выстрела с уткой
                             Hunt.MoveTargets();                     // Двигаем мишени
-                            Hunt.DestroyShootedTargets();          // Обрабатываем убитые утки
+                            Hunt.DestroyShootedTargets();           // Обрабатываем убитые утки
                             if (!IsClassic)
                             {
                                 // 6.28 is about one full turn in radians. Each full turn of the

@@ -43,10 +43,9 @@ namespace huntgame
             X = x;
             Y = y;
 
-            // One shared generator, so targets created in quick succession still get their own
-            // speeds.
             Hunt = hunt;
-            // Start speed is drawn from 0.45 to about 1.3 units per frame.
+            // Start speed is drawn from 0.45 to about 1.3 units per frame, from one shared
+            // generator, so targets created in quick succession still get their own speeds.
             Speed = Random.Shared.Next(450, 1300) / 1000.0f;
             ResizeValue = 1f;
             EnableResizing = true;
