@@ -160,9 +160,20 @@ namespace HuntGame.Tests
 
         public bool Exited => Get<bool>("_shouldExit") || Get<int>("_isExiting", platform) > 0;
 
+        // A round's banner thread shows whatever banner is current 5 or 10 s after the round starts.
+        static DateTime lastEnded;
+
+        public static void WaitOutBanners()
+        {
+            var left = lastEnded.AddSeconds(10.5) - DateTime.Now;
+            if (left > TimeSpan.Zero)
+                System.Threading.Thread.Sleep(left);
+        }
+
         public void Dispose()
         {
             Game.Dispose();
+            lastEnded = DateTime.Now;
         }
     }
 }

@@ -74,8 +74,10 @@ namespace HuntGame.Tests
         [Fact]
         public void StartRunsTheGameToTheMainMenuResumesAndPausesWithFocusThenPausesAndDestroys()
         {
+            Driver.WaitOutBanners();
             var activity = new LaunchedActivity();
             activity.PerformCreate(new Bundle());
+            using var game = activity.Game;
             Assert.True(activity.MenuShown);
             Assert.Same(activity, Game.Activity);
             Assert.Equal(Android.Content.PM.Permission.Granted, activity.CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage));
@@ -88,7 +90,6 @@ namespace HuntGame.Tests
             activity.PerformDestroy();
             Assert.True(Activity1._adView.IsPaused);
             Assert.True(Activity1._adView.IsDestroyed);
-            activity.Game.Dispose();
         }
 
         [Theory]
@@ -319,8 +320,7 @@ namespace HuntGame.Tests
         [Fact]
         public void AdsShowTheInterstitialOnceAndTheBannerAfterARoundStarts()
         {
-            // A banner thread of a round that an earlier test started would show this test's banner.
-            Thread.Sleep(10500);
+            Driver.WaitOutBanners();
             int shown = Appodeal.ShownCount;
             using var d = new Driver();
             Assert.True(Appodeal.IsInitialized);
