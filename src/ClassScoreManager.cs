@@ -55,8 +55,7 @@ namespace huntgame
                 using var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 var serializer = new XmlSerializer(typeof(ClassScoreManager));
                 // DTD processing is prohibited so the file cannot pull in external definitions.
-                var scores = (ClassScoreManager)serializer.Deserialize(XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }));
-                return scores;
+                return (ClassScoreManager)serializer.Deserialize(XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit }));
             }
             catch (Exception)
             {
